@@ -16,17 +16,15 @@ public static class Host
 {
     static readonly Dictionary<string, (string, float)[]> keys = new()
     {
-        ["up"] = [("Vertical", 1), ("UpArrow", 1)],
-        ["down"] = [("Vertical", -1)],
-        ["left"] = [("Horizontal", -1)],
-        ["right"] = [("Horizontal", 1)],
-        ["wait"] = [],
+        ["up"] = [("Vertical", 1), ("UpArrow", 1)], ["down"] = [("Vertical", -1)],
+        ["left"] = [("Horizontal", -1)], ["right"] = [("Horizontal", 1)], ["wait"] = [],
     };
 
     public static void Start()
     {
         SceneManager.buildSettings = [("Menu", Menu), ("Level", Level), ("Ending", Ending)];
         Input.held = new();
+        Application.hasQuit = false;
         SceneManager.LoadScene(0);
         Engine.Step();
     }
@@ -91,23 +89,17 @@ public static class Host
     public static void Do(string line)
     {
         var words = line.Split(' ');
-        var zone = words.Length == 2 && words[0] is "enter" or "exit" && words[1] is "water" or "door" or "panic" or "cool"
-            ? GameObject.Find(words[1]) : null;
-        var play = GameObject.Find("Play")?.GetComponent<mainMenu>();
-        var retry = GameObject.Find("RetryPanel")?.GetComponent<controlCenter>();
         Input.held = new();
-        if (words.Length == 2 && keys.TryGetValue(words[0], out var held) && int.TryParse(words[1], out int frames))
+        if (words is [var key, var count] && keys.TryGetValue(key, out var held) && int.TryParse(count, out int frames))
         {
             Input.held = held.ToDictionary(k => k.Item1, k => k.Item2);
-            for (int i = 0; i < frames && !Application.hasQuit; i++) Engine.Step();
+            for (; frames > 0 && !Application.hasQuit; frames--) Engine.Step();
         }
-        else if (zone != null)
-        {
-            var player = GameObject.Find("Player").GetComponent<CharacterController>();
-            Engine.Step(() => zone.SendMessage(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", player));
-        }
-        else if (line == "click" && (play != null || retry != null))
-            Engine.Step(play != null ? play.PlayGame : retry.RestartScene);
+        else if (words is ["enter" or "exit", "water" or "door" or "panic" or "cool"] && GameObject.Find(words[1]) is { } zone)
+            Engine.Step(() => zone.SendMessage(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit",
+                GameObject.Find("Player").GetComponent<CharacterController>()));
+        else if (line == "click" && (GameObject.Find("Play") ?? GameObject.Find("RetryPanel")) is { } button)
+            Engine.Step(() => button.SendMessage(button.name == "Play" ? "PlayGame" : "RestartScene"));
         else
         {
             Console.WriteLine("commands: up|down|left|right|wait N, enter|exit water|door|panic|cool, click");
@@ -119,14 +111,9 @@ public static class Host
     static void Status()
     {
         var status = $"{SceneManager.GetActiveScene().name}, frame {Engine.frame}";
-        if (GameObject.Find("Player") is { } player)
-        {
-            var profile = GameObject.Find("Volume").GetComponent<PostProcessVolume>().profile;
-            profile.TryGetSettings(out Vignette vignette);
-            profile.TryGetSettings(out AutoExposure exposure);
-            status += $": position {player.transform.position}, facing {player.transform.eulerAngles.y}, intensity {vignette.intensity.value:0.000}, " +
-                $"exposure {exposure.keyValue.value}, wet mix {GameObject.Find("Echo").GetComponent<AudioEchoFilter>().wetMix:0.000}";
-        }
+        if (GameObject.Find("Volume")?.GetComponent<Timer>() is { } timer)
+            status += $": position {GameObject.Find("Player").transform.position}, facing {GameObject.Find("Player").transform.eulerAngles.y}, " +
+                $"intensity {timer.intensity:0.000}, exposure {timer.expos}, wet mix {GameObject.Find("Echo").GetComponent<AudioEchoFilter>().wetMix:0.000}";
         Console.WriteLine(status);
     }
 }

@@ -4,11 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name;
-        public int buildIndex;
-    }
+    public record struct Scene(string name, int buildIndex);
 
     public static class SceneManager
     {
@@ -16,7 +12,7 @@ namespace UnityEngine.SceneManagement
         public static List<(string name, Action build)> buildSettings;
         static int active, pending = -1;
 
-        public static Scene GetActiveScene() => new() { name = buildSettings[active].name, buildIndex = active };
+        public static Scene GetActiveScene() => new(buildSettings[active].name, active);
 
         public static void LoadScene(int sceneBuildIndex) => Console.WriteLine($"loads scene {pending = sceneBuildIndex}");
 

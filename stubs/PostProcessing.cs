@@ -12,15 +12,9 @@ public class FloatParameter
 
 public class PostProcessEffectSettings { }
 
-public class Vignette : PostProcessEffectSettings
-{
-    public FloatParameter intensity = new();
-}
+public class Vignette : PostProcessEffectSettings { public FloatParameter intensity = new(); }
 
-public class AutoExposure : PostProcessEffectSettings
-{
-    public FloatParameter keyValue = new();
-}
+public class AutoExposure : PostProcessEffectSettings { public FloatParameter keyValue = new(); }
 
 public class PostProcessProfile
 {
@@ -33,7 +27,4 @@ public class PostProcessProfile
     }
 }
 
-public class PostProcessVolume : Component
-{
-    public PostProcessProfile profile = new();
-}
+public class PostProcessVolume : Component { public PostProcessProfile profile = new(); }

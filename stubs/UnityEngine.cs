@@ -46,15 +46,9 @@ public struct Vector3
     public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
 }
 
-public static class Mathf
-{
-    public static float Floor(float f) => MathF.Floor(f);
-}
+public static class Mathf { public static float Floor(float f) => MathF.Floor(f); }
 
-public static class Random
-{
-    public static int Range(int min, int max) => System.Random.Shared.Next(min, max);
-}
+public static class Random { public static int Range(int min, int max) => System.Random.Shared.Next(min, max); }
 
 public enum KeyCode { UpArrow }
 
@@ -111,10 +105,9 @@ public class GameObject
         activeSelf = value;
     }
 
-    // What physics reports, such as OnTriggerEnter with the collider that came in.
-    public void SendMessage(string method, object arg)
+    public void SendMessage(string method, params object[] args)
     {
-        foreach (var c in components) Engine.Send(c, method, arg);
+        foreach (var c in components) Engine.Send(c, method, args);
     }
 }
 
@@ -167,10 +160,7 @@ public class Animator : Component
     }
 }
 
-public class AudioClip
-{
-    public string name;
-}
+public class AudioClip { public string name; }
 
 public class AudioSource : Component
 {
@@ -183,7 +173,4 @@ public class AudioSource : Component
     }
 }
 
-public class AudioEchoFilter : Component
-{
-    public float wetMix;
-}
+public class AudioEchoFilter : Component { public float wetMix; }
