@@ -111,8 +111,8 @@ public static class Host
     static void Status()
     {
         var status = $"{SceneManager.GetActiveScene().name}, frame {Engine.frame}";
-        if (GameObject.Find("Volume")?.GetComponent<Timer>() is { } timer)
-            status += $": position {GameObject.Find("Player").transform.position}, facing {GameObject.Find("Player").transform.eulerAngles.y}, " +
+        if (GameObject.Find("Volume")?.GetComponent<Timer>() is { } timer && GameObject.Find("Player").transform is var player)
+            status += $": position {player.position}, facing {player.eulerAngles.y}, " +
                 $"intensity {timer.intensity:0.000}, exposure {timer.expos}, wet mix {GameObject.Find("Echo").GetComponent<AudioEchoFilter>().wetMix:0.000}";
         Console.WriteLine(status);
     }

@@ -21,7 +21,7 @@ public static class Engine
     {
         frame++;
         var live = objects.Where(o => o.activeSelf).SelectMany(o => o.components).ToList();
-        foreach (var c in live.Where(started.Add).ToList()) Send(c, "Start");
+        foreach (var c in live.Where(started.Add)) Send(c, "Start");
         report?.Invoke();
         foreach (var c in live) Send(c, "Update");
         var due = invokes.Where(i => i.due <= frame).ToList();
