@@ -27,7 +27,7 @@ public class NewBehaviourScript : MonoBehaviour
     public void playSound ()
     {
         // Integer Range excludes Count, so pos is a valid index.
-        pos = (int)Mathf.Floor(Random.Range(0, WalkSounnds.Count));
+        pos = Random.Range(0, WalkSounnds.Count);
         audiosource.PlayOneShot(WalkSounnds[pos]);
     }
 }

@@ -22,7 +22,7 @@ public class dip : MonoBehaviour
             timer.activ = 1;
             
             // Integer Range excludes Count; an empty list leaves no valid index.
-            spla = (int)Mathf.Floor(Random.Range(0, SplashSounds.Count));
+            spla = Random.Range(0, SplashSounds.Count);
             splashSource.PlayOneShot(SplashSounds[spla]);
         }
         

@@ -46,8 +46,6 @@ public struct Vector3
     public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
 }
 
-public static class Mathf { public static float Floor(float f) => MathF.Floor(f); }
-
 public static class Random { public static int Range(int min, int max) => System.Random.Shared.Next(min, max); }
 
 public enum KeyCode { UpArrow }
